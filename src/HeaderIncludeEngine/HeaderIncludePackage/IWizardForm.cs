@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace HeaderIncludeTool
+{
+   public interface IWizardForm
+    {
+       Form getMainForm();
+    }
+}
