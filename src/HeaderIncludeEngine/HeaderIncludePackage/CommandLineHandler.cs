@@ -25,7 +25,8 @@ namespace HeaderIncludeTool
 
         public void HandleCommandLine()
         {
-            AttachConsole(ATTACH_PARENT_PROCESS);
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                AttachConsole(ATTACH_PARENT_PROCESS);
             if (commandLineArgs[1].Equals("-?") ||
                 commandLineArgs[1].Equals("-help") ||
                 commandLineArgs[1].Equals("/?") ||
