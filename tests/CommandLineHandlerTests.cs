@@ -81,6 +81,14 @@ namespace HeaderIncludeTool.Tests
                 Assert.Equal("Mssing file after -T option. Aborting..." + Environment.NewLine, run("-I", files.Folder, "-T"));
                 Assert.Equal("No root file specified. Aborting..." + Environment.NewLine, run("-I", files.Folder));
                 Assert.Contains("Cannot find given root file other.c", run("-I", files.Folder, "-T", "other.c"));
+
+                // A search folder that cannot be read, with or without -R, aborts with the reason.
+                string missingFolder = Path.Combine(files.Folder, "missing");
+                foreach (string output in new[] { run("-I", missingFolder, "-T", "main.c"), run("-R", "-I", missingFolder, "-T", "main.c") })
+                {
+                    Assert.Contains(missingFolder, output);
+                    Assert.EndsWith(" Aborting..." + Environment.NewLine, output);
+                }
             }
         }
     }

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using HeaderIncludeToolPackage.HeaderIncludeEngine;
@@ -36,6 +37,26 @@ namespace HeaderIncludeTool.Tests
                 form1.Controls["textBoxFolder"].Text = files.Folder;
                 click(form1, "buttonAdd");
                 Assert.Equal(new[] { files.Folder }, folders.Items.Cast<string>());
+
+                // A folder that can no longer be read: Next shows why and stays.
+                Directory.Move(files.Folder, files.Folder + "-moved");
+                bool messageShown = false;
+                Timer timer = new Timer { Interval = 100 };
+                timer.Tick += (sender, e) =>
+                {
+                    Form messageBox = Application.OpenForms.Cast<Form>().FirstOrDefault(form => !(form is IWizardForm));
+                    if (messageBox != null)
+                    {
+                        timer.Stop();
+                        messageShown = true;
+                        messageBox.Close();
+                    }
+                };
+                timer.Start();
+                click(form1, "buttonNext");
+                Directory.Move(files.Folder + "-moved", files.Folder);
+                Assert.True(messageShown);
+                Assert.True(form1.Visible);
 
                 click(form1, "buttonNext");
                 Assert.True(form2.Visible);

@@ -41,10 +41,19 @@ namespace HeaderIncludeTool
             hiEngine.SearchDirectoryRecursive = checkBoxSubFolders.Checked;
         }
 
-        // Searches the folders for source files and shows the next form.
+        // Searches the folders for source files and shows the next form,
+        // or the reason a folder cannot be read.
         private void buttonNext_Click(object sender, EventArgs e)
         {
-            hiEngine.StartOverallFileSearch();
+            try
+            {
+                hiEngine.StartOverallFileSearch();
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
             windowManager.ShowNextForm();
         }
     }

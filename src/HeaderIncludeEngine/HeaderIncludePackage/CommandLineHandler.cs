@@ -64,10 +64,18 @@ namespace HeaderIncludeTool
                         Console.WriteLine("Mssing path after -I option. Aborting...");
                         return;
                     }
-                    if (recursiveSearch)
-                        AddDirectoryRecursive(commandLineArgs[i+1]);
-                    else
-                        hiEngine.AddSearchfolder(commandLineArgs[i+1]);
+                    try
+                    {
+                        if (recursiveSearch)
+                            AddDirectoryRecursive(commandLineArgs[i+1]);
+                        else
+                            hiEngine.AddSearchfolder(commandLineArgs[i+1]);
+                    }
+                    catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                    {
+                        Console.WriteLine(ex.Message + " Aborting...");
+                        return;
+                    }
                     i = i + 1;
                 }
                 else if (commandLineArgs[i].Equals("-t", StringComparison.OrdinalIgnoreCase))
@@ -89,7 +97,15 @@ namespace HeaderIncludeTool
 
             // Start the file search
             Console.WriteLine("Parsing directories...");
-            hiEngine.StartOverallFileSearch();               
+            try
+            {
+                hiEngine.StartOverallFileSearch();
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                Console.WriteLine(ex.Message + " Aborting...");
+                return;
+            }
 
             // Check if the root file is found in the overall source file list.
             SourceFile rootFile = hiEngine.GetSourceFileObjectByFilename(strRootFilepath);
