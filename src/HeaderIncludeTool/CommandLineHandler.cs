@@ -144,7 +144,7 @@ namespace HeaderIncludeTool
         }
 
         // Recursive function to print out the include tree.
-        private void PrintIncludeTree(HeaderIncludeTool.HeaderIncludeEnginePackage.IncludeFile incFileTree, int depth)
+        private void PrintIncludeTree(IncludeFile incFileTree, int depth)
         {
             if (incFileTree == null || incFileTree.IncludeFiles == null)
                 return;
